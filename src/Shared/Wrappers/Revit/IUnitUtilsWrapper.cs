@@ -1,0 +1,8 @@
+namespace Shared.Wrappers.Revit;
+
+public interface IUnitUtilsWrapper
+{
+    double ConvertFromInternalUnits(
+        double value,
+        IForgeTypeIdWrapper displayUnit);
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IDefinitionGroupWrapper
+    {
+        IDefinitionsWrapper Definitions { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IDefinitionWrapper
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IDesignOptionWrapper : IElementWrapper
+    {
+        bool IsPrimary { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IElementBindingWrapper : IBindingWrapper
+    {
+        ICategorySetWrapper Categories { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    internal interface IExtrusionWrapper : IElementWrapper
+    {
+        bool IsSolid { get; }
+    }
+}

@@ -1,0 +1,10 @@
+using Autodesk.Revit.DB;
+
+namespace Brameria.Wrappers.Revit
+{
+    public interface IFailureHandlingOptionsWrapper
+    {
+        void SetFailuresPreprocessor(IFailuresPreprocessor failuresPreprocessor);
+        void SetClearAfterRollback(bool flag);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IFamilyTypeWrapper
+    {
+        string Name { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IFileWrapper
+    {
+        void Delete(string path);
+    }
+}

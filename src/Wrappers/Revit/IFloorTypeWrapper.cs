@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    internal interface IFloorTypeWrapper : IHostObjAttributesWrapper, IElementTypeWrapper, IElementWrapper
+    {
+        IThermalPropertiesWrapper ThermalProperties { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IHostObjAttributesWrapper : IElementTypeWrapper, IElementWrapper
+    {
+        ICompoundStructureWrapper GetCompoundStructure();
+    }
+}

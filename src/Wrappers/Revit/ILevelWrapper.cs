@@ -1,0 +1,8 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface ILevelWrapper : IElementWrapper
+    {
+        double Elevation { get; set; }
+        double ProjectElevation { get; }
+    }
+}

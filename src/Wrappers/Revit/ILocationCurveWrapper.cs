@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface ILocationCurveWrapper : ILocationWrapper
+    {
+        ICurveWrapper Curve { get; set; }
+    }
+}

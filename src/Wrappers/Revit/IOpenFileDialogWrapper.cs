@@ -1,0 +1,10 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IOpenFileDialogWrapper
+    {
+        string Filter { get; set; }
+        string FileName { get; set; }
+        string InitialDirectory { get; set; }
+        bool? ShowDialog();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IParameterBindingWrapper
+    {
+        IElementBindingWrapper Binding { get; }
+        IInternalDefinitionWrapper Definition { get; }
+    }
+}

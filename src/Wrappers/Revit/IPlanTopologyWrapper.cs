@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Brameria.Wrappers.Revit
+{
+    public interface IPlanTopologyWrapper
+    {
+        IEnumerable<IPlanCircuitWrapper> Circuits { get; }
+    }
+}

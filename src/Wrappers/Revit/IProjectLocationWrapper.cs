@@ -1,0 +1,11 @@
+using Autodesk.Revit.DB;
+
+namespace Brameria.Wrappers.Revit
+{
+    public interface IProjectLocationWrapper : IElementWrapper
+    {
+        void SetProjectPosition(XYZ point, ProjectPosition position);
+        ProjectPosition GetProjectPosition(XYZ xyz);
+        ISiteLocationWrapper GetSiteLocation();
+    }
+}

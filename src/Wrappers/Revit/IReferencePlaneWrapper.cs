@@ -1,0 +1,11 @@
+using Autodesk.Revit.DB;
+
+namespace Brameria.Wrappers.Revit
+{
+    public interface IReferencePlaneWrapper : IElementWrapper
+    {
+        XYZ Normal { get; }
+        Plane GetPlane();
+    }
+
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface IRevitLinkInstanceWrapper : IInstanceWrapper, IElementWrapper
+    {
+        IDocumentWrapper GetLinkDocument();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface ISelectionFilterWrapper
+    {
+        bool AllowElement(IElementWrapper element);
+    }
+}

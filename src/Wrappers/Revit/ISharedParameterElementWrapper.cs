@@ -1,0 +1,8 @@
+using System;
+namespace Brameria.Wrappers.Revit
+{
+    internal interface ISharedParameterElementWrapper : IParameterElementWrapper, IElementWrapper
+    {
+        Guid GuidValue { get; }
+    }
+}

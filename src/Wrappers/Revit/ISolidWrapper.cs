@@ -1,0 +1,7 @@
+namespace Brameria.Wrappers.Revit
+{
+    public interface ISolidWrapper : IGeometryObjectWrapper
+    {
+        IFaceArrayWrapper Faces { get; }  
+    }
+}

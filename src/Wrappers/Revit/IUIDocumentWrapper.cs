@@ -1,0 +1,10 @@
+using Autodesk.Revit.UI.Selection;
+
+namespace Brameria.Wrappers.Revit
+{
+    public interface IUIDocumentWrapper
+    {
+        IDocumentWrapper Document { get; }
+        Selection Selection { get; }
+    }
+}

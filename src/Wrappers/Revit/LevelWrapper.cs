@@ -1,0 +1,24 @@
+namespace Brameria.Wrappers.Revit;
+
+internal class LevelWrapper : ElementWrapper, ILevelWrapper {
+    public Autodesk.Revit.DB.Level Level { get; }
+
+    public double Elevation {
+        get => Level.Elevation;
+
+        set => Level.Elevation = value;
+    }
+
+    public double ProjectElevation => Level.ProjectElevation;
+
+    public LevelWrapper(Autodesk.Revit.DB.Level level) : base(level) {
+        Level = level;
+    }
+
+    public override string ToString() {
+        var elevationm = Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(Elevation, Autodesk.Revit.DB.UnitTypeId.Meters);
+        var pelevationm = Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(ProjectElevation, Autodesk.Revit.DB.UnitTypeId.Meters);
+
+        return $"{Name}, {Id}, elevation: {elevationm} m, project elevation: {pelevationm} m";
+    }
+}

@@ -1,0 +1,15 @@
+using Autodesk.Revit.DB;
+
+namespace Brameria.Wrappers.Revit;
+
+internal class RevitLinkInstanceWrapper : InstanceWrapper, IRevitLinkInstanceWrapper {
+    public RevitLinkInstance RevitLinkInstance { get; }
+
+    public RevitLinkInstanceWrapper(RevitLinkInstance revitLinkInstance) : base(revitLinkInstance) {
+        RevitLinkInstance = revitLinkInstance;
+    }
+
+    public IDocumentWrapper GetLinkDocument() {
+        return new DocumentWrapper(RevitLinkInstance.GetLinkDocument());
+    }
+}

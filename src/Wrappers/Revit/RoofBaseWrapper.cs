@@ -1,0 +1,9 @@
+using Autodesk.Revit.DB;
+
+namespace Brameria.Wrappers.Revit;
+
+internal class RoofBaseWrapper : HostObjectWrapper, IRoofBaseWrapper {
+    public RoofBase RoofBase => (RoofBase) Element;
+
+    public RoofBaseWrapper(RoofBase roofBase) : base(roofBase) { }
+}

@@ -1,0 +1,13 @@
+namespace Brameria.gbXML
+{
+    public enum OpeningTypeEnum
+    {
+        FixedWindow,
+        OperableWindow,
+        FixedSkylight,
+        OperableSkylight,
+        SlidingDoor,
+        NonSlidingDoor,
+        Air
+    }
+}

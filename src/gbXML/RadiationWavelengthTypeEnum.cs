@@ -1,0 +1,9 @@
+namespace Brameria.gbXML
+{
+    public enum RadiationWavelengthTypeEnum
+    {
+        Solar,
+        IR,
+        Visible
+    }
+}

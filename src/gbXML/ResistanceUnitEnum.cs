@@ -1,0 +1,8 @@
+namespace Brameria.gbXML
+{
+    public enum ResistanceUnitEnum
+    {
+        SquareMeterKPerW,
+        HrSquareFtFPerBTU
+    }
+}

@@ -1,0 +1,12 @@
+namespace Brameria.gbXML;
+
+public enum StationIdTypeEnum
+{
+    WMO,
+    WBAN,
+    ICAO,
+    NWSLI,
+    FAA,
+    COOP,
+    Modeled
+}

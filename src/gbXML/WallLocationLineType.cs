@@ -1,0 +1,9 @@
+namespace Brameria.gbXML;
+
+public enum WallLocationLineType
+{
+    Center,
+    Interior,
+    Exterior,
+    Layer
+}
