@@ -1,4 +1,5 @@
 using Autodesk.Revit.DB;
+using Autodesk.Revit.DB.Analysis;
 using System;
 using System.Collections.Generic;
 
