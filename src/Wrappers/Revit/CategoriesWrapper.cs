@@ -12,9 +12,9 @@ namespace Brameria.Wrappers.Revit
             Categories = categories ?? throw new ArgumentNullException(nameof(categories));
         }
 
-        public ICategoryWrapper get_Item(BuiltInCategory builtInCategory)
+        public ICategoryWrapper this[BuiltInCategory builtInCategory]
         {
-            return new CategoryWrapper(Categories[builtInCategory]);
+            get { return new CategoryWrapper(Categories[builtInCategory]); }
         }
 
         public ICategoryWrapper NewSubcategory(ICategoryWrapper category, string name)

@@ -26,8 +26,8 @@ internal class HostObjectWrapper : ElementWrapper, IHostObjectWrapper {
             .Select(r => new ReferenceWrapper(r));
     }
 
-    public IEnumerable<IReferenceWrapper> GetTopFaces() {
+    public IList<IReferenceWrapper> GetTopFaces() {
         IList<Reference> topFaces = HostObjectUtils.GetTopFaces(HostObject);
-        return topFaces.Select(r => new ReferenceWrapper(r));
+        return topFaces.Select(r => (IReferenceWrapper)new ReferenceWrapper(r)).ToList();
     }
 }

@@ -7,6 +7,6 @@ namespace Brameria.Wrappers.Revit
     {
         IList<ElementId> FindInserts(bool addRectOpenings, bool includeShadows, bool includeEmbeddedWalls, bool includeSharedEmbeddedInserts);
         IEnumerable<IReferenceWrapper> GetSideFaces(ShellLayerType side);
-        IEnumerable<IReferenceWrapper> GetTopFaces();
+        IList<IReferenceWrapper> GetTopFaces();
     }
 }

@@ -1,0 +1,5 @@
+namespace Shared.Wrappers.Revit;
+
+public interface IForgeTypeIdWrapper
+{
+}

@@ -1,0 +1,6 @@
+namespace Brameria.Wrappers.Revit;
+
+public interface IBoundarySegmentWrapper
+{
+    ICurveWrapper GetCurve();
+}

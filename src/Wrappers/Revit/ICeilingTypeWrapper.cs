@@ -1,0 +1,6 @@
+namespace Brameria.Wrappers.Revit;
+
+public interface ICeilingTypeWrapper : IHostObjAttributesWrapper, IElementTypeWrapper, IElementWrapper
+{
+    IThermalPropertiesWrapper ThermalProperties { get; }
+}

@@ -1,0 +1,8 @@
+using Autodesk.Revit.DB;
+
+namespace Brameria.Wrappers.Revit;
+
+public interface ICompoundStructureWrapper
+{
+    IList<CompoundStructureLayer> GetLayers();
+}

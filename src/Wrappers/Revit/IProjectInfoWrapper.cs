@@ -1,0 +1,5 @@
+namespace Brameria.Wrappers.Revit;
+
+public interface IProjectInfoWrapper : IElementWrapper
+{
+}
