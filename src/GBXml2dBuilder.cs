@@ -162,7 +162,7 @@ namespace Brameria
                             IFaceWrapper topFace = (IFaceWrapper)hostObject.GetGeometryObjectFromReference(topFaceReference);
                             if (topFace != null)
                             {
-                                IList<CurveLoop> faceCurveLoops = topFace.GetEdgesAsCurveLoops();
+                                IEnumerable<CurveLoop> faceCurveLoops = topFace.GetEdgesAsCurveLoops();
                                 foreach (CurveLoop faceCurveLoop in faceCurveLoops)
                                 {
                                     IEnumerable<ICurveWrapper> curves = faceCurveLoop.Select(c => (ICurveWrapper)c.CreateWrapper());

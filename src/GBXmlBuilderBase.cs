@@ -648,7 +648,7 @@ public abstract class GBXmlBuilderBase<T>
 					};
 				}
 
-				construction.Kind = wall.Kind;
+				construction.Kind = (ConstructionKind)wall.Kind;
 				break;
 		}
 

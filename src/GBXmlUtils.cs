@@ -4,7 +4,6 @@ using Autodesk.Revit.DB.Analysis;
 using Brameria.Exceptions;
 using Brameria.gbXML;
 using Brameria.Wrappers.Revit;
-using Shared.ArgumentNull;
 using Shared.Wrappers.Revit;
 using Document = Autodesk.Revit.DB.Document;
 using Space = Autodesk.Revit.DB.Mechanical.Space;
@@ -112,14 +111,14 @@ public static class GBXmlUtils
 		};
 	}
 
-	public static double ToMeters(double valueInInternalUnits)
+	public static double ToMeters(this double valueInInternalUnits)
 	{
 		if (UnitTypeId is null) throw new NullMemberException(nameof(UnitTypeId));
 		var valueInMeters = Math.Round(UnitUtils.ConvertFromInternalUnits(valueInInternalUnits, UnitTypeId.Meters), 6);
 		return Math.Abs(valueInMeters) < 1e-6 ? 0 : valueInMeters;
 	}
 
-	public static double ToDecimalDegrees(double valueInInternalUnits)
+	public static double ToDecimalDegrees(this double valueInInternalUnits)
 	{
 		if (UnitTypeId is null) throw new NullMemberException(nameof(UnitTypeId));
 		return Math.Round(UnitUtils.ConvertFromInternalUnits(valueInInternalUnits, UnitTypeId.Degrees), 6);

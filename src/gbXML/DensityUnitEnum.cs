@@ -1,0 +1,7 @@
+namespace Brameria.gbXML;
+
+public enum DensityUnitEnum
+{
+    KgPerCubicM,
+    LbsPerCubicF
+}
