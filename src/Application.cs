@@ -35,17 +35,6 @@ namespace Brameria
             CreateImportPanel(application);
         }
 
-		private static void CreateTestPanel(UIControlledApplication application)
-		{
-			if (application == null)
-			{
-				throw new ArgumentNullException("application");
-			}
-			RibbonPanel item = application.CreateRibbonPanel(TAB_NAME, "Test");
-			PushButtonData applicationData = UIUtils.CreatePushButton<TestExternalCommand, ProjectOnlyAvailability>("Test", null);
-			item.AddItem(applicationData);
-        }
-
 		private static void CreateExportModelerPanel(UIControlledApplication application)
 		{
 			if (application == null)

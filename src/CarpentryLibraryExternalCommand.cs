@@ -16,7 +16,7 @@ namespace Brameria
 
 		private static Result InternalExecute(ExternalCommandData externalCommandData, ref string message, ElementSet elements)
 		{
-            LibraryCommand libraryCommand = new LibraryCommand(new ExternalCommandDataWrapper(externalCommandData), Library.SelectCarpentry, SharedParameters.Carpentry, true);
+            LibraryCommand libraryCommand = new LibraryCommand(new ExternalCommandDataWrapper(externalCommandData), (LibraryFunction)Library.SelectCarpentry, SharedParameters.Carpentry, true);
 			return libraryCommand.Execute();
 		}
     }

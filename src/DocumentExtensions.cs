@@ -124,7 +124,7 @@ namespace Brameria
                 {
                     throw new NullVariableException(nameof(assemblyDirectoryName));
                 }
-                string pleiadesFilename = Path.Combine(assemblyDirectoryName, @"..\..\..\..\Pleiades.txt");
+                string pleiadesFilename = Path.Combine(assemblyDirectoryName, "..", "..", "..", "..", "Pleiades.txt");
 
                 if (File.Exists(pleiadesFilename))
                 {

@@ -104,7 +104,7 @@ internal class LibraryCommand
 			}
 
 			var idParameter = elementType.get_Parameter(parameterGuid);
-			PleiadesUtils.SetDelphiApplicationHandle(externalCommandData.UIApplication.GetMainWindowHandle());
+			PleiadesUtils.SetDelphiApplicationHandle(externalCommandData.UIApplication.MainWindowHandle);
 
 			var outputParameterTag = "";
 			if (libraryFunction is LibraryFunction libraryFunctionTyped)

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using Autodesk.Revit.DB;
 
 namespace Brameria;
 
@@ -27,4 +29,19 @@ internal static class SharedParameters
     public static Guid LayerIndex { get; } = new Guid("c2cfd8eb-70a1-49ee-84b8-20a3329bf371");
 
     public static Guid WallOffset { get; } = new Guid("8c9b12e3-4d6a-4f21-9d6c-0a7f3a5b8d2c");
+
+    public static IEnumerable<BuiltInCategory> GetCategories(Guid parameterGuid)
+    {
+        if (parameterGuid == Composition)
+        {
+            return new[] { BuiltInCategory.OST_Walls, BuiltInCategory.OST_Floors, BuiltInCategory.OST_Roofs };
+        }
+
+        if (parameterGuid == Carpentry)
+        {
+            return new[] { BuiltInCategory.OST_Doors, BuiltInCategory.OST_Windows };
+        }
+
+        throw new ArgumentOutOfRangeException(nameof(parameterGuid));
+    }
 }

@@ -3,6 +3,8 @@ using Brameria.Wrappers.Revit;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
 using System;
+using System.IO;
+using System.Linq;
 
 namespace Brameria.ImportXml;
 
@@ -67,6 +69,31 @@ internal class ImportXmlCommand
         }
 
         return Result.Succeeded;
+    }
+
+    public Result ExecuteFromResultsFolder(string? resultsFolder = null)
+    {
+        resultsFolder ??= SelectResultsFolder();
+        if (resultsFolder is null) return Result.Cancelled;
+
+        var resultsFullPath = Directory.GetFiles(resultsFolder, "*.xml").OrderBy(f => f, StringComparer.Ordinal).FirstOrDefault();
+        if (resultsFullPath is null)
+        {
+            throw new UserErrorException($"Aucun fichier de résultats XML n'a été trouvé dans le dossier \"{resultsFolder}\".")
+            {
+                Instructions = "Veuillez choisir le dossier des résultats d'une simulation Pleiades."
+            };
+        }
+
+        return Execute(resultsFullPath);
+    }
+
+    private string? SelectResultsFolder()
+    {
+        var dialog = factory.NewFolderBrowserDialog();
+        dialog.Description = "Dossier des résultats Pleiades";
+        dialog.ShowNewFolderButton = false;
+        return dialog.ShowDialog() == System.Windows.Forms.DialogResult.OK ? dialog.SelectedPath : null;
     }
 
     private void CreateSharedParametersIfNotExists()

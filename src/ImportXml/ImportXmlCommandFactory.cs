@@ -9,6 +9,7 @@ namespace Brameria.ImportXml;
 internal class ImportXmlCommandFactory : IImportXmlCommandFactory
 {
     public IOpenFileDialogWrapper NewOpenFileDialog() => new OpenFileDialogWrapper(new OpenFileDialog());
+    public IFolderBrowserDialogWrapper NewFolderBrowserDialog() => new FolderBrowserDialogWrapper(new System.Windows.Forms.FolderBrowserDialog());
     public IStreamReaderWrapper NewStreamReader(string fileName)
     {
         if (string.IsNullOrWhiteSpace(fileName)) throw new ArgumentException("Value cannot be null or whitespace.", nameof(fileName));

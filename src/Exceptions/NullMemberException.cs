@@ -1,0 +1,11 @@
+using System;
+
+namespace Brameria.Exceptions
+{
+    public class NullMemberException : Exception
+    {
+        public NullMemberException(string memberName) : base($"The member \"{memberName}\" is null.")
+        {
+        }
+    }
+}

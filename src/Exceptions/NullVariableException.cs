@@ -1,0 +1,11 @@
+using System;
+
+namespace Brameria.Exceptions
+{
+    public class NullVariableException : Exception
+    {
+        public NullVariableException(string variableName) : base($"The variable \"{variableName}\" is null.")
+        {
+        }
+    }
+}

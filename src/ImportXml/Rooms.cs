@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace Brameria.ImportXml;
+
+[XmlRoot("Pieces")]
+public class Rooms : List<Room>
+{
+}
