@@ -289,7 +289,7 @@ namespace Autodesk.Revit.DB
 
     public class CurveElement : Element
     {
-        public Element LineStyle { get => throw new NotSupportedException(); set => throw new NotSupportedException(); }
+        public Element LineStyle { get; set; }
         public CurveElementType CurveElementType => throw new NotSupportedException();
         public Curve GeometryCurve { get; set; }
     }
