@@ -32,6 +32,10 @@ public class ImportTests
 
         AssertLivingRoomImported();
         Assert.Equal(0, bedroom.get_Parameter(SharedParameters.HotPower).AsDouble());
+
+        var withoutCooling = WriteResults(ResultsXml(living.Id.ToString(), bedroom.Id.ToString()).Replace("<PuissanceFroid Unite=\"KW\">1.2</PuissanceFroid>", ""));
+        new ImportXmlCommand(TestModel.NewCommandDataWrapper(document), new FakeFactory(withoutCooling)).Execute();
+        Assert.Equal(0, living.get_Parameter(SharedParameters.CoolingPower).AsDouble());
     }
 
     [Fact]

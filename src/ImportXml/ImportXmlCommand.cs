@@ -144,7 +144,7 @@ internal class ImportXmlCommand
         if (parameter is null) throw new NullVariableException(nameof(parameter));
         if (value is null)
         {
-            parameter.Set(0);
+            parameter.Set(0.0);
             return;
         }
         var unit = value.Unit?.ToLowerInvariant() switch
