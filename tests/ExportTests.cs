@@ -63,6 +63,19 @@ public class ExportTests
         Assert.Equal(new[] { model.Living.Id }, secondFactory.SelectedSpatialElementIds);
     }
 
+    [Fact]
+    public void Export_ToTheModelerFile_AsksNoPath_AndACancelledWindowExportsNothing()
+    {
+        var fileName = Path.Combine(TestModel.NewTemporaryDirectory(), "Modeleur.xml");
+
+        Assert.Equal(Result.Cancelled, new ExportGBXml2dCommand(TestModel.NewCommandDataWrapper(model.Document), new FakeFactory(null!, _ => { }, false)).Execute(fileName));
+        Assert.False(File.Exists(fileName));
+        Assert.Null(model.WallType.get_Parameter(SharedParameters.Composition));
+
+        Assert.Equal(Result.Succeeded, new ExportGBXml2dCommand(TestModel.NewCommandDataWrapper(model.Document), new FakeFactory(null!, _ => { })).Execute(fileName));
+        Assert.Equal(4, new GenericXmlSerializer<GBXml2d>().Read(fileName)!.Campus.Building.Segments.Count);
+    }
+
     internal class FakeFactory(string fileName, Action<FiltersViewModel> choose, bool? windowResult = true) : IExportGBXml2dCommandFactory
     {
         public IList<ElementId>? SelectedSpatialElementIds { get; private set; }
@@ -75,7 +88,7 @@ public class ExportTests
             return new FakeFiltersWindow(viewModel, windowResult);
         }
 
-        public ISaveFileDialogWrapper NewSaveFileDialog() => new FakeSaveFileDialog(fileName);
+        public ISaveFileDialogWrapper NewSaveFileDialog() => new FakeSaveFileDialog(fileName ?? throw new InvalidOperationException("no save dialog expected"));
     }
 
     private class FakeFiltersWindow(FiltersViewModel viewModel, bool? result) : IFiltersWindow
