@@ -175,8 +175,7 @@ namespace Autodesk.Revit.DB
 
     public abstract class ElementFilter : IDisposable
     {
-        public bool Inverted { get; protected init; }
-        public bool PassesElement(Element element) => Passes(element ?? throw new ArgumentNullException(nameof(element))) != Inverted;
+        public bool PassesElement(Element element) => Passes(element ?? throw new ArgumentNullException(nameof(element)));
         private protected abstract bool Passes(Element element);
         public void Dispose() { }
     }
@@ -185,8 +184,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly HashSet<long> categories;
         public ElementMulticategoryFilter(ICollection<ElementId> categoryIds) => categories = categoryIds.Select(c => c.Value).ToHashSet();
-        public ElementMulticategoryFilter(ICollection<BuiltInCategory> categories) => this.categories = categories.Select(c => (long)c).ToHashSet();
-        public ElementMulticategoryFilter(ICollection<ElementId> categoryIds, bool inverted) : this(categoryIds) => Inverted = inverted;
         private protected override bool Passes(Element element) => element.BuiltInCategory != BuiltInCategory.INVALID && categories.Contains((long)element.BuiltInCategory);
     }
 
@@ -194,7 +191,6 @@ namespace Autodesk.Revit.DB
     {
         private readonly List<ElementFilter> filters;
         public LogicalOrFilter(ElementFilter filter1, ElementFilter filter2) => filters = new List<ElementFilter> { filter1, filter2 };
-        public LogicalOrFilter(IList<ElementFilter> filters) => this.filters = filters.ToList();
         private protected override bool Passes(Element element) => filters.Any(f => f.PassesElement(element));
     }
 
