@@ -40,11 +40,7 @@ internal class LibraryCommand
 	{
 		if (externalCommandData is null) throw new NullMemberException(nameof(externalCommandData));
 
-		if (!PleiadesUtils.IsInstalled())
-			throw new UserErrorException("Cette commande n'est pas disponible car Pleiades n'est pas installé.")
-			{
-				Instructions = "Vous devez installer Pleiades BIM pour utiliser cette commande."
-			};
+		PleiadesUtils.ThrowIfNotInstalled();
 
 		var categories = SharedParameters.GetCategories(parameterGuid);
 		var selectionCategories = new HashSet<BuiltInCategory>(categories);

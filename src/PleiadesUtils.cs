@@ -32,6 +32,17 @@ public static class PleiadesUtils
         return File.Exists(Path.Combine(executableDirName, "PleiadesMod.exe"));
     }
 
+    public static void ThrowIfNotInstalled()
+    {
+        if (!IsInstalled())
+        {
+            throw new UserErrorException("Cette commande n'est pas disponible car Pleiades n'est pas installé.")
+            {
+                Instructions = "Vous devez installer Pleiades BIM pour utiliser cette commande."
+            };
+        }
+    }
+
     public static void SetDelphiApplicationHandle(
         IntPtr mainWindowHandle)
     {

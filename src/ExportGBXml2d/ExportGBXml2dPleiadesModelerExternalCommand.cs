@@ -3,7 +3,6 @@ using System.IO;
 using Autodesk.Revit.Attributes;
 using Autodesk.Revit.DB;
 using Autodesk.Revit.UI;
-using Brameria.Exceptions;
 using Brameria.ExportGBXml2d;
 using Brameria.Wrappers.Revit;
 
@@ -20,11 +19,7 @@ namespace Brameria
 
 		private static Result InternalExecute(ExternalCommandData externalCommandData, ref string message, ElementSet elements)
 		{
-			if (!PleiadesUtils.IsInstalled())
-				throw new UserErrorException("Cette commande n'est pas disponible car Pleiades n'est pas installé.")
-				{
-					Instructions = "Vous devez installer Pleiades BIM pour utiliser cette commande."
-				};
+			PleiadesUtils.ThrowIfNotInstalled();
 
 			var document = externalCommandData.Application.ActiveUIDocument.Document;
 			var outputDirectoryName = Path.Combine(Path.GetTempPath(), "Pleiades");
