@@ -449,13 +449,14 @@ namespace Brameria
             // Si mode Layer, récupérer l'index de la couche
             if (faceType == WallLocationLineType.Layer)
             {
-                layerIndex = wall.WallType.get_Parameter(SharedParameters.LayerIndex).AsInteger();
+                layerIndex = wall.WallType.get_Parameter(SharedParameters.LayerIndex)?.AsInteger() ?? -1;
             }
 
             // Offset paramétré : priorité sur la position
-            if (!string.IsNullOrWhiteSpace(compositionParameterValue) && compositionParameterValue != "Aucun")
+            var wallOffsetParameter = wall.WallType.get_Parameter(SharedParameters.WallOffset);
+            if (!string.IsNullOrWhiteSpace(compositionParameterValue) && compositionParameterValue != "Aucun" && wallOffsetParameter != null)
             {
-                wallOffset = wall.WallType.get_Parameter(SharedParameters.WallOffset).AsDouble();
+                wallOffset = wallOffsetParameter.AsDouble();
                 hasOffset = true;
             }
 
@@ -889,7 +890,7 @@ namespace Brameria
             {
                 HeightParameterValue = GBXmlUtils.ToMeters(familyInstance.GetDimensionFromInstanceOrType(BuiltInParameter.DOOR_HEIGHT)),
                 WidthParameterValue = GBXmlUtils.ToMeters(familyInstance.GetDimensionFromInstanceOrType(BuiltInParameter.DOOR_WIDTH)),
-                SillHeightParameterValue = GBXmlUtils.ToMeters(familyInstance.GetDimensionFromInstanceOrType(BuiltInParameter.WINDOW_HEIGHT))
+                SillHeightParameterValue = GBXmlUtils.ToMeters(familyInstance.GetDimensionFromInstanceOrType(BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM))
             };
             if (opening.RectangularGeometry.WidthParameterValue == 0 || opening.RectangularGeometry.HeightParameterValue == 0)
             {

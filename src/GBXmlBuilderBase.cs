@@ -250,7 +250,7 @@ public abstract class GBXmlBuilderBase<T>
 						if (!document.Application.IsValidThickness(roofThickness))
 						{
 							roofThickness = roofType
-								.get_Parameter(BuiltInParameter.FLOOR_ATTR_THICKNESS_PARAM)
+								.get_Parameter(BuiltInParameter.ROOF_ATTR_THICKNESS_PARAM)
 								?.AsDouble() ?? 0.0;
 						}
 
@@ -544,7 +544,7 @@ public abstract class GBXmlBuilderBase<T>
 
 		if (wallLocationLineType == WallLocationLineType.Layer)
 		{
-			wallLayerIndex = originatingElementType.get_Parameter(SharedParameters.LayerIndex)!.AsInteger();
+			wallLayerIndex = originatingElementType.get_Parameter(SharedParameters.LayerIndex)?.AsInteger() ?? -1;
 		}
 
 		construction.WallLocationLine = wallLocationLineType;

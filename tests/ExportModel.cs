@@ -19,6 +19,7 @@ internal class ExportModel
     public List<Wall> Walls { get; } = new();
     public FamilySymbol WindowSymbol { get; }
     public FamilySymbol DoorSymbol { get; }
+    public FamilyInstance Door { get; }
     public FloorType FloorType { get; }
     public RoofType RoofType { get; }
 
@@ -67,8 +68,8 @@ internal class ExportModel
         WindowSymbol = AddSymbol("Fenêtre", "120 x 100", BuiltInCategory.OST_Windows, 1.2, 1);
         WindowSymbol.SetBuiltInParameter(BuiltInParameter.CASEWORK_ANALYTIC_CONSTRUCTION_PARAM, "Double vitrage 4/16/4");
         DoorSymbol = AddSymbol("Porte", "90 x 210", BuiltInCategory.OST_Doors, 0.9, 2.1);
-        AddInsert(WindowSymbol, Walls[0], P(1.5, 0, 1), P(0.9, -0.15, 1), P(2.1, 0.15, 2));
-        AddInsert(DoorSymbol, Walls[3], P(0, 3, 0), P(-0.15, 2.55, 0), P(0.15, 3.45, 2.1));
+        AddInsert(WindowSymbol, Walls[0], P(1.5, 0, 0.9), P(0.9, -0.15, 0.9), P(2.1, 0.15, 1.9));
+        Door = AddInsert(DoorSymbol, Walls[3], P(0, 3, 0), P(-0.15, 2.55, 0), P(0.15, 3.45, 2.1));
 
         Living = AddRoom("Séjour", "1", Ground, Upstairs.Id);
         Bedroom = AddRoom("Chambre", "2", Upstairs, ElementId.InvalidElementId);
@@ -105,8 +106,9 @@ internal class ExportModel
         return symbol;
     }
 
-    private void AddInsert(FamilySymbol symbol, Wall host, XYZ point, XYZ min, XYZ max) =>
-        Document.Add(new FamilyInstance
+    private FamilyInstance AddInsert(FamilySymbol symbol, Wall host, XYZ point, XYZ min, XYZ max)
+    {
+        var insert = Document.Add(new FamilyInstance
         {
             Symbol = symbol,
             Host = host,
@@ -115,6 +117,9 @@ internal class ExportModel
             Location = new LocationPoint(point),
             BoundingBox = new BoundingBoxXYZ { Min = min, Max = max },
         });
+        insert.SetBuiltInParameter(BuiltInParameter.INSTANCE_SILL_HEIGHT_PARAM, point.Z);
+        return insert;
+    }
 
     private Room AddRoom(string name, string number, Level level, ElementId upperLevelId)
     {

@@ -13,24 +13,28 @@ public class ExportRulesTests
     private readonly ExportModel model = new();
 
     [Theory]
-    [InlineData("Axe du mur", -1, "", 0, 0)]
-    [InlineData("Nu fini: Intérieur", -1, "", 0, 0.15)]
-    [InlineData("Nu fini: Extérieur", -1, "", 0, -0.15)]
-    [InlineData("Layer", 1, "", 0, 0.05)]
+    [InlineData("Axe du mur", -1, "", 0.0, 0)]
+    [InlineData("Nu fini: Intérieur", -1, "", 0.0, 0.15)]
+    [InlineData("Nu fini: Extérieur", -1, "", 0.0, -0.15)]
+    [InlineData("Layer", 1, "", 0.0, 0.05)]
     [InlineData("Nu fini: Extérieur", -1, "Mur ossature bois", 0.1, -0.1)]
-    public void Builder_OffsetsTheWallSegmentAsTheTypeMappingSays(string wallLocation, int layerIndex, string composition, double wallOffset, double expectedY)
+    [InlineData("Layer", null, "", 0.0, -0.15)]
+    [InlineData("Nu fini: Intérieur", -1, "Mur ossature bois", null, 0.15)]
+    public void Builder_OffsetsTheWallSegmentAsTheTypeMappingSays(string wallLocation, int? layerIndex, string composition, double? wallOffset, double expectedY)
     {
         var document = new DocumentWrapper(model.Document);
         var categories = SharedParameters.GetCategories(SharedParameters.Composition);
         using (var transaction = new Transaction(model.Document, "Correspondance"))
         {
             transaction.Start();
+            // A null index or offset: the type lacks that parameter, as when its composition came from the library command.
             foreach (var guid in new[] { SharedParameters.Composition, SharedParameters.WallLocation, SharedParameters.LayerIndex, SharedParameters.WallOffset })
-                document.CreateTypeSharedParameterIfNotExists(guid, categories);
+                if ((guid != SharedParameters.LayerIndex || layerIndex != null) && (guid != SharedParameters.WallOffset || wallOffset != null))
+                    document.CreateTypeSharedParameterIfNotExists(guid, categories);
             model.WallType.get_Parameter(SharedParameters.Composition).Set(composition);
             model.WallType.get_Parameter(SharedParameters.WallLocation).Set(wallLocation);
-            model.WallType.get_Parameter(SharedParameters.LayerIndex).Set(layerIndex);
-            model.WallType.get_Parameter(SharedParameters.WallOffset).Set(ExportModel.M(wallOffset));
+            model.WallType.get_Parameter(SharedParameters.LayerIndex)?.Set(layerIndex ?? 0);
+            model.WallType.get_Parameter(SharedParameters.WallOffset)?.Set(ExportModel.M(wallOffset ?? 0));
             transaction.Commit();
         }
 

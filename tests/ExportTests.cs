@@ -24,6 +24,9 @@ public class ExportTests
             viewModel.CompositionMappings.Single(m => m.RevitName == "Mur de base : Béton 20 + isolant 10").RevitWallLocationLine = "Nu fini: Intérieur";
             viewModel.CarpentryMappings.Single(m => m.RevitName == "Fenêtre : 120 x 100").PleiadesName = "Fenêtre PVC";
         });
+        model.DoorSymbol.SetBuiltInParameter(BuiltInParameter.DOOR_WIDTH, 0.0);
+        model.Door.SetFamilyParameter("OverallHeight", ExportModel.M(2.1));
+        model.Door.SetFamilyParameter("OverallWidth", ExportModel.M(0.9));
 
         Assert.Equal(Result.Succeeded, new ExportGBXml2dCommand(TestModel.NewCommandDataWrapper(model.Document), factory).Execute());
 
@@ -45,8 +48,9 @@ public class ExportTests
         Assert.Equal(new[] { 0.0, 0.15, 0.0, 6.0, 0.15, 0.0 }, south.CartesianPoints.SelectMany(p => p.Coordinates).Select(c => Math.Round(c, 6)));
         var window = Assert.Single(south.Openings);
         Assert.Equal(OpeningTypeEnum.OperableWindow, window.OpeningType);
-        Assert.Equal((0.25, 1.2, 1.0, 1.0), (window.RectangularGeometry.Position, Math.Round(window.RectangularGeometry.Width, 6), Math.Round(window.RectangularGeometry.Height, 6), Math.Round(window.RectangularGeometry.SillHeight, 6)));
-        Assert.Equal(OpeningTypeEnum.NonSlidingDoor, Assert.Single(building.Segments[3].Openings).OpeningType);
+        Assert.Equal((0.25, 1.2, 1.0, 0.9, 0.9), (window.RectangularGeometry.Position, Math.Round(window.RectangularGeometry.Width, 6), Math.Round(window.RectangularGeometry.Height, 6), Math.Round(window.RectangularGeometry.SillHeight, 6), Math.Round(window.RectangularGeometry.SillHeightParameterValue, 6)));
+        var door = Assert.Single(building.Segments[3].Openings);
+        Assert.Equal((OpeningTypeEnum.NonSlidingDoor, 2.1, 0.9), (door.OpeningType, Math.Round(door.RectangularGeometry.HeightParameterValue, 6), Math.Round(door.RectangularGeometry.WidthParameterValue, 6)));
 
         var wallConstruction = gbXml.Constructions.Single(c => c.Id == south.ConstructionIdRef);
         Assert.True(wallConstruction.MarkedForExport);

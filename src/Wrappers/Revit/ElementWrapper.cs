@@ -95,7 +95,7 @@ namespace Brameria.Wrappers.Revit
                     if (parameter.Definition != null)
                         if (parameter.Definition.Name != null)
                             if (parameter.Definition.Name.Contains("OverallHeight"))
-                                return parameter.AsString();
+                                return parameter.StorageType == StorageType.Double ? UnitUtils.ConvertFromInternalUnits(parameter.AsDouble(), UnitTypeId.Meters).ToString(System.Globalization.CultureInfo.InvariantCulture) : parameter.AsString();
                 return "0";
             }
         }
@@ -108,7 +108,7 @@ namespace Brameria.Wrappers.Revit
                     if (parameter.Definition != null)
                         if (parameter.Definition.Name != null)
                             if (parameter.Definition.Name.Contains("OverallWidth"))
-                                return parameter.AsString();
+                                return parameter.StorageType == StorageType.Double ? UnitUtils.ConvertFromInternalUnits(parameter.AsDouble(), UnitTypeId.Meters).ToString(System.Globalization.CultureInfo.InvariantCulture) : parameter.AsString();
                 return "0";
             }
         }

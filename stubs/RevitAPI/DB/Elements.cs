@@ -26,6 +26,7 @@ namespace Autodesk.Revit.DB
     {
         private readonly Dictionary<BuiltInParameter, Parameter> builtInParameters = new();
         private readonly Dictionary<ElementId, Parameter> sharedParameters = new();
+        private readonly Dictionary<string, Parameter> familyParameters = new();
         private readonly Dictionary<Guid, Entity> entities = new();
         private ElementType type;
         private ElementId typeId;
@@ -69,10 +70,18 @@ namespace Autodesk.Revit.DB
             return builtInParameters[id] = parameter;
         }
 
+        /// <summary>Lays out a length that the element's family defines: no built-in id, found by its name.</summary>
+        public Parameter SetFamilyParameter(string name, double value)
+        {
+            var parameter = new Parameter(this, new InternalDefinition(name, BuiltInParameter.INVALID), StorageType.Double, ElementId.InvalidElementId);
+            parameter.Store(value);
+            return familyParameters[name] = parameter;
+        }
+
         public Parameter get_Parameter(BuiltInParameter parameterId) => builtInParameters.GetValueOrDefault(parameterId);
         public Parameter get_Parameter(Guid guid) => SharedParameters().FirstOrDefault(p => p.SharedGuid == guid);
         public Parameter LookupParameter(string name) => Parameters.FirstOrDefault(p => p.Definition.Name == name);
-        public ParameterSet Parameters => new ParameterSet(builtInParameters.Values.Concat(SharedParameters()));
+        public ParameterSet Parameters => new ParameterSet(builtInParameters.Values.Concat(familyParameters.Values).Concat(SharedParameters()));
 
         private IEnumerable<Parameter> SharedParameters()
         {
