@@ -173,7 +173,7 @@ namespace Brameria
 
             var dir12 = end - start;
             var dir1 = dir12.Normalize();
-            var dir2 = plane.Normal.CrossProduct(dir12);
+            var dir2 = plane.Normal.CrossProduct(dir1);
 
             var arrowLength = dir12.GetLength() / 10.0;
             
@@ -193,7 +193,8 @@ namespace Brameria
         public static void DrawLineNotWrappedInTransaction(Document document, XYZ start, XYZ end)
         {
             var dir12 = end - start;
-            var plane = Plane.CreateByThreePoints(start, end, start + dir12.CrossProduct(XYZ.BasisZ));
+            var side = dir12.CrossProduct(XYZ.BasisZ);
+            var plane = Plane.CreateByThreePoints(start, end, start + (side.IsZeroLength() ? XYZ.BasisX : side));
             DrawLineNotWrappedInTransaction(document, plane, start, end);
         }
 
@@ -219,7 +220,8 @@ namespace Brameria
                 throw new ArgumentNullException(nameof(end));
             }
             var dir12 = end - start;
-            var plane = Plane.CreateByThreePoints(start, end, start + dir12.CrossProduct(XYZ.BasisZ));
+            var side = dir12.CrossProduct(XYZ.BasisZ);
+            var plane = Plane.CreateByThreePoints(start, end, start + (side.IsZeroLength() ? XYZ.BasisX : side));
             DrawArrowNotWrappedInTransaction(document, start, end, plane);
         }
     }

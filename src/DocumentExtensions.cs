@@ -196,6 +196,7 @@ namespace Brameria
                 .Where(e => e?.Category != null)
                 .Select(e => e.get_BoundingBox(null))
                 .ItemsNotNull()
+                .DefaultIfEmpty()
                 .Aggregate((a, b) =>
                 {
                     a.AddBoundingBox(b);

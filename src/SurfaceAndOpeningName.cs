@@ -73,7 +73,7 @@ internal class SurfaceAndOpeningName
         var space = energyAnalysisSurface.GetAnalyticalSpace();
         var otherSpace = energyAnalysisSurface.GetAdjacentAnalyticalSpace();
 
-        if (parts.Length > 8)
+        if (parts.Length > 8 || space?.Name.Contains('-') == true || otherSpace?.Name.Contains('-') == true)
         {
             var i = 1;
             var sub ="";

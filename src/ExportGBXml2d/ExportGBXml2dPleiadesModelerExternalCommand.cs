@@ -31,7 +31,7 @@ namespace Brameria
 			if (result != Result.Succeeded) return result;
 
 			var executableFullPath = Path.Combine(PleiadesUtils.GetExecutableDirectoryName(), "PleiadesMod.exe");
-			Process.Start(new ProcessStartInfo(executableFullPath, $"\"{outputFullPath}\"") { UseShellExecute = false });
+			Process.Start(new ProcessStartInfo(executableFullPath, $"\"{outputFullPath}\"") { UseShellExecute = false })?.Dispose();
 			return Result.Succeeded;
 		}
 	}

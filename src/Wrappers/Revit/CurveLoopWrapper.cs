@@ -24,7 +24,7 @@ namespace Brameria.Wrappers.Revit
 
         public bool IsRectangular(Plane plane) => CurveLoop.IsRectangular(plane);
 
-        IEnumerator IEnumerable.GetEnumerator() => CurveLoop.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
         public Plane GetPlane() => CurveLoop.GetPlane();
 

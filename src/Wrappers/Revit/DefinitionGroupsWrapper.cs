@@ -31,6 +31,6 @@ namespace Brameria.Wrappers.Revit
             return DefinitionGroups.Select(dg => new DefinitionGroupWrapper(dg)).GetEnumerator();
         }
 
-        IEnumerator IEnumerable.GetEnumerator() => DefinitionGroups.GetEnumerator();
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 }

@@ -15,9 +15,10 @@ internal static class GeometryObjectExtensions {
             Autodesk.Revit.DB.Line line => new LineWrapper(line),
             Autodesk.Revit.DB.NurbSpline nurbSpline => new NurbSplineWrapper(nurbSpline),
             Autodesk.Revit.DB.PlanarFace planarFace => new PlanarFaceWrapper(planarFace),
+            Autodesk.Revit.DB.PolyLine polyLine => new PolyLineWrapper(polyLine),
             Autodesk.Revit.DB.Solid solid => new SolidWrapper(solid),
             Autodesk.Revit.DB.Face face => new FaceWrapper(face),
-            _ => throw new NotImplementedException($"Wrapper not implemented for type {geometryObject.GetType().Name}."),
+            _ => new GeometryObjectWrapper(geometryObject),
         };
     }
 }

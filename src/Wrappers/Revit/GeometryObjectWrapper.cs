@@ -1,11 +1,11 @@
 namespace Brameria.Wrappers.Revit;
 
-internal abstract class GeometryObjectWrapper : IGeometryObjectWrapper {
+internal class GeometryObjectWrapper : IGeometryObjectWrapper {
     public Autodesk.Revit.DB.GeometryObject GeometryObject { get; }
 
     public Autodesk.Revit.DB.ElementId GraphicsStyleId => GeometryObject.GraphicsStyleId;
 
-    protected GeometryObjectWrapper(Autodesk.Revit.DB.GeometryObject geometryObject) {
+    public GeometryObjectWrapper(Autodesk.Revit.DB.GeometryObject geometryObject) {
         GeometryObject = geometryObject;
     }
 }

@@ -2,6 +2,6 @@ namespace Brameria.Wrappers.Revit
 {
     public interface IRevitLinkInstanceWrapper : IInstanceWrapper, IElementWrapper
     {
-        IDocumentWrapper GetLinkDocument();
+        IDocumentWrapper? GetLinkDocument();
     }
 }

@@ -9,7 +9,8 @@ internal class RevitLinkInstanceWrapper : InstanceWrapper, IRevitLinkInstanceWra
         RevitLinkInstance = revitLinkInstance;
     }
 
-    public IDocumentWrapper GetLinkDocument() {
-        return new DocumentWrapper(RevitLinkInstance.GetLinkDocument());
+    public IDocumentWrapper? GetLinkDocument() {
+        var linkDocument = RevitLinkInstance.GetLinkDocument();
+        return linkDocument == null ? null : new DocumentWrapper(linkDocument);
     }
 }
