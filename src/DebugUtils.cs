@@ -192,10 +192,15 @@ namespace Brameria
 
         public static void DrawLineNotWrappedInTransaction(Document document, XYZ start, XYZ end)
         {
-            var dir12 = end - start;
-            var side = dir12.CrossProduct(XYZ.BasisZ);
-            var plane = Plane.CreateByThreePoints(start, end, start + (side.IsZeroLength() ? XYZ.BasisX : side));
+            var plane = CreatePlaneThrough(start, end);
             DrawLineNotWrappedInTransaction(document, plane, start, end);
+        }
+
+        // A vertical plane through the line; through a vertical line, the one that holds the X axis.
+        private static Plane CreatePlaneThrough(XYZ start, XYZ end)
+        {
+            var side = (end - start).CrossProduct(XYZ.BasisZ);
+            return Plane.CreateByThreePoints(start, end, start + (side.IsZeroLength() ? XYZ.BasisX : side));
         }
 
         public static ModelCurve DrawLineNotWrappedInTransaction(Document document, Plane plane, XYZ start, XYZ end)
@@ -219,9 +224,7 @@ namespace Brameria
             {
                 throw new ArgumentNullException(nameof(end));
             }
-            var dir12 = end - start;
-            var side = dir12.CrossProduct(XYZ.BasisZ);
-            var plane = Plane.CreateByThreePoints(start, end, start + (side.IsZeroLength() ? XYZ.BasisX : side));
+            var plane = CreatePlaneThrough(start, end);
             DrawArrowNotWrappedInTransaction(document, start, end, plane);
         }
     }

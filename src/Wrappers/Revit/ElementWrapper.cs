@@ -95,7 +95,7 @@ namespace Brameria.Wrappers.Revit
                     if (parameter.Definition != null)
                         if (parameter.Definition.Name != null)
                             if (parameter.Definition.Name.Contains("OverallHeight"))
-                                return parameter.StorageType == StorageType.Double ? UnitUtils.ConvertFromInternalUnits(parameter.AsDouble(), UnitTypeId.Meters).ToString(System.Globalization.CultureInfo.InvariantCulture) : parameter.AsString();
+                                return AsTextInMeters(parameter);
                 return "0";
             }
         }
@@ -108,10 +108,14 @@ namespace Brameria.Wrappers.Revit
                     if (parameter.Definition != null)
                         if (parameter.Definition.Name != null)
                             if (parameter.Definition.Name.Contains("OverallWidth"))
-                                return parameter.StorageType == StorageType.Double ? UnitUtils.ConvertFromInternalUnits(parameter.AsDouble(), UnitTypeId.Meters).ToString(System.Globalization.CultureInfo.InvariantCulture) : parameter.AsString();
+                                return AsTextInMeters(parameter);
                 return "0";
             }
         }
+
+        // A length parameter gives its value in metres, a text parameter its text.
+        private static string AsTextInMeters(Parameter parameter) =>
+            parameter.StorageType == StorageType.Double ? UnitUtils.ConvertFromInternalUnits(parameter.AsDouble(), UnitTypeId.Meters).ToString(System.Globalization.CultureInfo.InvariantCulture) : parameter.AsString();
 
         public ElementId DemolishedPhaseId { get { return Element.DemolishedPhaseId; } set { Element.DemolishedPhaseId = value; } }
 
