@@ -125,7 +125,7 @@ namespace Autodesk.Revit.DB
         {
             var x = point2 - point1;
             var n = x.CrossProduct(point3 - point1);
-            if (n.GetLength() < 1e-9) throw new Autodesk.Revit.Exceptions.ArgumentException();
+            if (n.GetLength() < XYZ.Tolerance) throw new Autodesk.Revit.Exceptions.ArgumentException();
             x = x.Normalize();
             return new Plane(point1, x, n.Normalize().CrossProduct(x));
         }
@@ -184,7 +184,7 @@ namespace Autodesk.Revit.DB
         public static Arc Create(XYZ end0, XYZ end1, XYZ pointOnArc)
         {
             XYZ u = pointOnArc - end0, v = end1 - end0, w = u.CrossProduct(v);
-            if (w.GetLength() < 1e-9) throw new Autodesk.Revit.Exceptions.ArgumentException();
+            if (w.GetLength() < XYZ.Tolerance) throw new Autodesk.Revit.Exceptions.ArgumentException();
             var center = end0 + (w.CrossProduct(u) * v.DotProduct(v) + v.CrossProduct(w) * u.DotProduct(u)) / (2 * w.DotProduct(w));
             var x = (end0 - center).Normalize();
             var y = w.Normalize().CrossProduct(x);
@@ -258,7 +258,7 @@ namespace Autodesk.Revit.DB
         {
             var points = curves.SelectMany(c => c.Tessellate()).ToList();
             var n = Newell(points);
-            if (points.Count < 3 || n.GetLength() < 1e-9) return null;
+            if (points.Count < 3 || n.GetLength() < XYZ.Tolerance) return null;
             n = n.Normalize();
             if (points.Any(p => Math.Abs((p - points[0]).DotProduct(n)) > VertexTolerance)) return null;
             var x = curves[0].GetEndPoint(1) - curves[0].GetEndPoint(0);

@@ -12,7 +12,7 @@ namespace Autodesk.Revit.ApplicationServices
         public string VersionNumber { get; set; } = "2025";
         public string VersionBuild { get; set; } = "25.0.0.0";
         public string SharedParametersFilename { get; set; } = "";
-        public double ShortCurveTolerance => 1.0 / 256;
+        public double ShortCurveTolerance => Line.ShortCurveTolerance;
 
         public bool IsValidThickness(double thickness) => thickness > ShortCurveTolerance && thickness <= 30000;
 
