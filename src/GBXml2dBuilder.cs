@@ -202,9 +202,9 @@ namespace Brameria
         void SetCampusAndBuildingElement()
         {
             ISiteLocationWrapper siteLocation = document.ActiveProjectLocation.GetSiteLocation();
-            GBXml.Campus = new Campus2d(GetId("cmps-", -1))
+            GBXml.Campus = new Campus2d(GetId("cmps-", ELEMENT_ID_CAMPUS))
             {
-                Building = new Building2d(GetId("bldg-", -2))
+                Building = new Building2d(GetId("bldg-", ELEMENT_ID_BUILDING))
                 {
                     StreetAddress = siteLocation.PlaceName
                 },
@@ -738,10 +738,8 @@ namespace Brameria
             if (levelId == null) throw new ArgumentNullException(nameof(levelId));
 
             var buildingStoreyId = GetId("bldg-stry-", levelId.Value);
-            BuildingStorey2d building2dStorey = GBXml.Campus.Building.BuildingStoreys
+            return GBXml.Campus.Building.BuildingStoreys
                 .FirstOrDefault(bs => bs.Id == buildingStoreyId);
-
-            return building2dStorey;
         }
 
         IEnumerable<IFamilyInstanceWrapper> FindWallInserts(IWallWrapper wall)
@@ -808,8 +806,7 @@ namespace Brameria
             AddLayerIfNotExists(layerId, wall.WallType);
 
             var constructionId = GetId("cons-", wall.WallType.Id.Value);
-            var constructionExists = GBXml.Constructions.All(c => c.Id != constructionId);
-            if (constructionExists)
+            if (GBXml.Constructions.All(c => c.Id != constructionId))
             {
                 AddConstruction(wall.WallType, constructionId, layerId);
             }
@@ -994,7 +991,7 @@ namespace Brameria
             familyInstanceToStartPoint = new XYZ(familyInstanceToStartPoint.X, familyInstanceToStartPoint.Y, segmentVector.Z); //We restrain the vector to the wall as a 2d object.
                                                                                                                                //See: http://msdn.microsoft.com/en-us/library/bb291502.aspx for understanding of this calcul.
                                                                                                                                //We round the number to 6 after the comma to avoid having a NumDouble type in the Position Attribut in the gbXML file.
-            double position = Math.Round(Math.Abs(segmentVector.Normalize().DotProduct(familyInstanceToStartPoint) / segmentVector.GetLength()), 6);
+            double position = Math.Round(Math.Abs(segmentVector.Normalize().DotProduct(familyInstanceToStartPoint) / segmentVector.GetLength()), gbXML.Digits.HIGH);
             opening.RectangularGeometry.Position = position;
 
             return opening;
