@@ -177,9 +177,9 @@ public abstract class GBXmlBuilderBase<T>
 				IDType = StationIdTypeEnum.WMO,
 			},
 			Name = siteLocation.PlaceName,
-			Latitude = Math.Round(UnitUtils.ConvertFromInternalUnits(siteLocation.Latitude, UnitTypeId.Degrees), 6),
+			Latitude = Math.Round(UnitUtils.ConvertFromInternalUnits(siteLocation.Latitude, UnitTypeId.Degrees), Digits.HIGH),
 			Longitude = Math.Round(
-				UnitUtils.ConvertFromInternalUnits(siteLocation.Longitude, UnitTypeId.Degrees), 6),
+				UnitUtils.ConvertFromInternalUnits(siteLocation.Longitude, UnitTypeId.Degrees), Digits.HIGH),
 			Elevation = siteLocation.Elevation.ToMeters(),
 		};
 
@@ -327,7 +327,7 @@ public abstract class GBXmlBuilderBase<T>
 			return;
 		}
 
-		var revitMillimeters = Math.Round(UnitUtils.ConvertFromInternalUnits(thickness, UnitTypeId.Millimeters), 0);
+		var revitMillimeters = Math.Round(UnitUtils.ConvertFromInternalUnits(thickness, UnitTypeId.Millimeters), Digits.LOW);
 		var metricThickness = thickness.ToMeters();
 
 		var materialId = GetId(FormattableString.Invariant($"mat-{revitMillimeters}-"), (int)revitMaterialId.Value);
@@ -356,7 +356,7 @@ public abstract class GBXmlBuilderBase<T>
 				var kmetric = UnitUtils.ConvertFromInternalUnits(th.ThermalConductivity, UnitTypeId.WattsPerMeterKelvin);
 				material.Conductivity = new()
 				{
-					Value = Math.Round(kmetric, 3),
+					Value = Math.Round(kmetric, Digits.MEDIUM),
 				};
 
 				// Metric density
@@ -370,7 +370,7 @@ public abstract class GBXmlBuilderBase<T>
 				var c = GBXmlUtils.GetMaterialSpecificHeat(th.SpecificHeat);
 				material.SpecificHeat = new()
 				{
-					Value = Math.Round(c, 0),
+					Value = Math.Round(c, Digits.LOW),
 				};
 			}
 
@@ -461,7 +461,7 @@ public abstract class GBXmlBuilderBase<T>
 					// If it exists we overrride these values
 					windowType.UValue = new()
 					{
-						Value = Math.Round(thProps.HeatTransferCoefficient, 6),
+						Value = Math.Round(thProps.HeatTransferCoefficient, Digits.HIGH),
 					};
 					windowType.SolarHeatGainCoeffs.Add(new()
 					{
@@ -568,11 +568,11 @@ public abstract class GBXmlBuilderBase<T>
 					{
 						construction.UValue = new()
 						{
-							Value = Math.Round(thermalProperties.HeatTransferCoefficient, 6),
+							Value = Math.Round(thermalProperties.HeatTransferCoefficient, Digits.HIGH),
 						};
 						construction.Absorptance = new()
 						{
-							Value = Math.Round(thermalProperties.Absorptance, 6),
+							Value = Math.Round(thermalProperties.Absorptance, Digits.HIGH),
 						};
 						construction.Roughness = new()
 						{
@@ -594,11 +594,11 @@ public abstract class GBXmlBuilderBase<T>
 					{
 						construction.UValue = new()
 						{
-							Value = Math.Round(thermalProperties.HeatTransferCoefficient, 6),
+							Value = Math.Round(thermalProperties.HeatTransferCoefficient, Digits.HIGH),
 						};
 						construction.Absorptance = new()
 						{
-							Value = Math.Round(thermalProperties.Absorptance, 6),
+							Value = Math.Round(thermalProperties.Absorptance, Digits.HIGH),
 						};
 						construction.Roughness = new()
 						{
@@ -617,11 +617,11 @@ public abstract class GBXmlBuilderBase<T>
 				{
 					construction.UValue = new()
 					{
-						Value = Math.Round(roof.ThermalProperties.HeatTransferCoefficient, 6),
+						Value = Math.Round(roof.ThermalProperties.HeatTransferCoefficient, Digits.HIGH),
 					};
 					construction.Absorptance = new()
 					{
-						Value = Math.Round(roof.ThermalProperties.Absorptance, 6),
+						Value = Math.Round(roof.ThermalProperties.Absorptance, Digits.HIGH),
 					};
 					construction.Roughness = new()
 					{
@@ -636,11 +636,11 @@ public abstract class GBXmlBuilderBase<T>
 				{
 					construction.UValue = new()
 					{
-						Value = Math.Round(wall.ThermalProperties.HeatTransferCoefficient, 6),
+						Value = Math.Round(wall.ThermalProperties.HeatTransferCoefficient, Digits.HIGH),
 					};
 					construction.Absorptance = new()
 					{
-						Value = Math.Round(wall.ThermalProperties.Absorptance, 6),
+						Value = Math.Round(wall.ThermalProperties.Absorptance, Digits.HIGH),
 					};
 					construction.Roughness = new()
 					{

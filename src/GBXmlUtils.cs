@@ -114,25 +114,25 @@ public static class GBXmlUtils
 	public static double ToMeters(this double valueInInternalUnits)
 	{
 		if (UnitTypeId is null) throw new NullMemberException(nameof(UnitTypeId));
-		var valueInMeters = Math.Round(UnitUtils.ConvertFromInternalUnits(valueInInternalUnits, UnitTypeId.Meters), 6);
+		var valueInMeters = Math.Round(UnitUtils.ConvertFromInternalUnits(valueInInternalUnits, UnitTypeId.Meters), Digits.HIGH);
 		return Math.Abs(valueInMeters) < 1e-6 ? 0 : valueInMeters;
 	}
 
 	public static double ToDecimalDegrees(this double valueInInternalUnits)
 	{
 		if (UnitTypeId is null) throw new NullMemberException(nameof(UnitTypeId));
-		return Math.Round(UnitUtils.ConvertFromInternalUnits(valueInInternalUnits, UnitTypeId.Degrees), 6);
+		return Math.Round(UnitUtils.ConvertFromInternalUnits(valueInInternalUnits, UnitTypeId.Degrees), Digits.HIGH);
 	}
 
 	public static double ToSquareMeters(double areaInInternalUnits)
 	{
 		if (UnitTypeId is null) throw new NullMemberException(nameof(UnitTypeId));
-		return Math.Round(UnitUtils.ConvertFromInternalUnits(areaInInternalUnits, UnitTypeId.SquareMeters), 6);
+		return Math.Round(UnitUtils.ConvertFromInternalUnits(areaInInternalUnits, UnitTypeId.SquareMeters), Digits.HIGH);
 	}
 
 	public static double ToCubicMeters(double volumeInInternalUnits)
 	{
 		if (UnitTypeId is null) throw new NullMemberException(nameof(UnitTypeId));
-		return Math.Round(UnitUtils.ConvertFromInternalUnits(volumeInInternalUnits, UnitTypeId.CubicMeters), 6);
+		return Math.Round(UnitUtils.ConvertFromInternalUnits(volumeInInternalUnits, UnitTypeId.CubicMeters), Digits.HIGH);
 	}
 }

@@ -25,5 +25,5 @@ public static class XYZExtensions
         return new CartesianPoint(Round(unit.X), Round(unit.Y), Round(unit.Z));
     }
 
-    private static double Round(double value) => Math.Abs(value) < 1e-6 ? 0 : Math.Round(value, 6);
+    private static double Round(double value) => Math.Abs(value) < 1e-6 ? 0 : Math.Round(value, Digits.HIGH);
 }
