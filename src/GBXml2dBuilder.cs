@@ -129,7 +129,7 @@ namespace Brameria
             AddSurfaces<RoofBase, gbXML2d.Roof, IRoofBaseWrapper>("rf-");
         }
 
-        void AddSurfaces<T0, T1, T2> (string prefix) where T0 : HostObject where T1 : gbXML.SurfaceBase, new() where T2 : IHostObjectWrapper
+        void AddSurfaces<THostObject, TSurface, THostObjectWrapper> (string prefix) where THostObject : HostObject where TSurface : gbXML.SurfaceBase, new() where THostObjectWrapper : IHostObjectWrapper
         {
             if (string.IsNullOrWhiteSpace(prefix))
             {
@@ -138,21 +138,21 @@ namespace Brameria
 
             using (var collector = document.NewFilteredElementCollector())
             {
-                collector.OfClass(typeof(T0));
+                collector.OfClass(typeof(THostObject));
                 //I go through all floors to define their own surface properties and geometry
                 foreach (var element in collector)
                 {
                     if (element != null)
                     {
                         var surfaceGbxmlId = GetId(prefix, element.Id.Value);
-                        T1 surface = new T1()
+                        TSurface surface = new TSurface()
                         {
                             Id = surfaceGbxmlId,
                             ConstructionIdRef = GetOrAddConstructionId(element)
                         };
                         SetElementProperties(element, surface);
 
-                        T2 hostObject = (T2)element;
+                        THostObjectWrapper hostObject = (THostObjectWrapper)element;
                         IList<IReferenceWrapper> topFaceReferences = hostObject.GetTopFaces();
                         //I go through all the top faces of these floors to calculate all their face polyloop,
                         //all inner curveloop corresponding to openings
@@ -267,7 +267,7 @@ namespace Brameria
                         gbXmlSpace.Department = spatialElement.get_Parameter(BuiltInParameter.ROOM_DEPARTMENT)?.AsString();
 
                         gbXmlSpace.Number = number;
-                        gbXmlSpace.MarkedForExport = spatialElementIds.Contains(spatialElement.Id) ? true : false;
+                        gbXmlSpace.MarkedForExport = spatialElementIds.Contains(spatialElement.Id);
 
                         IParameterWrapper createdPhaseParameter = spatialElement.get_Parameter(BuiltInParameter.ROOM_PHASE);
                         if (createdPhaseParameter != null && createdPhaseParameter.AsElementId() != ElementId.InvalidElementId)
@@ -897,8 +897,8 @@ namespace Brameria
 
             var familyInstanceLocation = (LocationPointWrapper)familyInstance.Location;
 
-            var building2dLevel = (ILevelWrapper)document.GetElement(familyInstance.LevelId);
-            if (building2dLevel != null)
+            var level = (ILevelWrapper)document.GetElement(familyInstance.LevelId);
+            if (level != null)
             {
                 IWallWrapper wall = (IWallWrapper)familyInstance.Host;
                 if (wall == null)
@@ -921,7 +921,7 @@ namespace Brameria
                         //We save the sill height in the GBXml first by using the cut of the wall, then the bounding box
                         ICurveLoopWrapper curveLoop = document.GetInstanceCutoutFromWall(wall, familyInstance, out XYZ _);
                         double minElevation = curveLoop.GetMinZ();
-                        opening.RectangularGeometry.SillHeight = GBXmlUtils.ToMeters(minElevation - building2dLevel.ProjectElevation);
+                        opening.RectangularGeometry.SillHeight = GBXmlUtils.ToMeters(minElevation - level.ProjectElevation);
 
                         if (curveLoop.HasPlane())
                         {
@@ -946,7 +946,7 @@ namespace Brameria
                             throw new NullVariableException("familyInstanceLocation");
                         }
 
-                        opening.RectangularGeometry.FamilyInstanceElevationRelativeToLevel = familyInstanceLocation.Point.Z - building2dLevel.ProjectElevation;
+                        opening.RectangularGeometry.FamilyInstanceElevationRelativeToLevel = familyInstanceLocation.Point.Z - level.ProjectElevation;
 
                         if (!OpeningsForWhichDimensionsHaveToBeCalculated.ContainsKey(familyInstance.Symbol.Family.Id))
                         {
@@ -979,7 +979,7 @@ namespace Brameria
                     }
                 }
 
-                var building2dStorey = GetBuildingStoreyByLevelId(familyInstance.LevelId) ?? AddBuildingStorey(building2dLevel);
+                var building2dStorey = GetBuildingStoreyByLevelId(familyInstance.LevelId) ?? AddBuildingStorey(level);
                 opening.RectangularGeometry.BuildingStoreyIdRef = building2dStorey.Id;
             }
 

@@ -4,5 +4,5 @@ public interface IUnitUtilsWrapper
 {
     double ConvertFromInternalUnits(
         double value,
-        IForgeTypeIdWrapper displayUnit);
+        IForgeTypeIdWrapper unitTypeId);
 }
