@@ -17,20 +17,20 @@ namespace Brameria
 			if (wallLineDirection == null) {
 				throw new ArgumentNullException("wallLineDirection");
 			}
-			double num = double.MaxValue;
-			double num2 = double.MinValue;
+			double min = double.MaxValue;
+			double max = double.MinValue;
             using (Plane plane = Plane.CreateByNormalAndOrigin(wallLineDirection, XYZ.Zero)) {
 				foreach(Curve curve in curves) {
-					foreach (XYZ xYZ in curve.Tessellate())
+					foreach (XYZ point in curve.Tessellate())
 					{
-						if (xYZ != null) {
-							double num3 = PlaneExtensions.SignedDistance(plane, xYZ);
-							num = Math.Min(num, num3);
-							num2 = Math.Max(num2, num3);
+						if (point != null) {
+							double distance = PlaneExtensions.SignedDistance(plane, point);
+							min = Math.Min(min, distance);
+							max = Math.Max(max, distance);
 						}
 					}
 				}
-				return num2 - num;
+				return max - min;
 			}
 		}
 
@@ -39,19 +39,19 @@ namespace Brameria
 			if (curveLoop == null) {
 				throw new ArgumentNullException("curveLoop");
 			}
-			double num = double.MaxValue;
-			double num2 = double.MinValue;
+			double min = double.MaxValue;
+			double max = double.MinValue;
             using (Plane plane = Plane.CreateByNormalAndOrigin(XYZ.BasisZ, XYZ.Zero)) {
 				foreach (Curve curve in curveLoop) {
-					foreach (XYZ xYZ in curve.Tessellate()) {
-						if (xYZ != null) {
-							double num3 = PlaneExtensions.SignedDistance(plane, xYZ);
-							num = Math.Min(num, num3);
-							num2 = Math.Max(num2, num3);
+					foreach (XYZ point in curve.Tessellate()) {
+						if (point != null) {
+							double distance = PlaneExtensions.SignedDistance(plane, point);
+							min = Math.Min(min, distance);
+							max = Math.Max(max, distance);
 						}
 					}
 				}
-				return num2 - num;
+				return max - min;
 			}
 		}
 
@@ -68,16 +68,16 @@ namespace Brameria
 			if (loop == null) {
 				throw new ArgumentNullException("loop");
 			}
-			double num = double.MaxValue;
+			double minZ = double.MaxValue;
 			foreach(ICurveWrapper curve in loop) {
 				if (curve == null) {
 					throw new NullVariableException("curve");
 				}
-				foreach (XYZ xYZ in curve.Tessellate()) {
-					num = Math.Min(num, xYZ.Z);
+				foreach (XYZ point in curve.Tessellate()) {
+					minZ = Math.Min(minZ, point.Z);
 				}
 			}
-			return num;
+			return minZ;
 		}
 	}
 }
