@@ -103,24 +103,24 @@ internal class LibraryCommand
 			PleiadesUtils.SetDelphiApplicationHandle(externalCommandData.UIApplication.MainWindowHandle);
 
 			var outputParameterTag = "";
-			if (libraryFunction is LibraryFunction libraryFunctionTyped)
+			if (libraryFunction is LibraryFunction carpentryFunction)
 			{
-				libraryFunctionTyped(idParameter?.AsString(), out outputParameterTag);
+				carpentryFunction(idParameter?.AsString(), out outputParameterTag);
 			}
-			else if (libraryFunction is LibraryFunctionCompo libraryFunctionTyped2)
+			else if (libraryFunction is LibraryFunctionCompo compositionFunction)
 			{
-				var outputNbUType1 = 0;
-				var outputNbUType2 = 0;
-				var outputUType1PleiadesIds = IntPtr.Zero;
-				var outputUType2PleiadesIds = IntPtr.Zero;
-				libraryFunctionTyped2
+				var wallLocationLine = 0;
+				var layerCount = 0;
+				var layers = IntPtr.Zero;
+				var thicknesses = IntPtr.Zero;
+				compositionFunction
 					(
 						idParameter?.AsString(),
 						out outputParameterTag,
-						out outputNbUType1,
-						out outputNbUType2,
-						out outputUType1PleiadesIds,
-						out outputUType2PleiadesIds
+						out wallLocationLine,
+						out layerCount,
+						out layers,
+						out thicknesses
 					);
 			}
 
