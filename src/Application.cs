@@ -11,8 +11,8 @@ namespace Brameria
 
 		static Application()
 		{
-            System.Version? revitVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
-            TAB_NAME = $"Pleiades {revitVersion?.Major}.{revitVersion?.Minor}";
+            System.Version? assemblyVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version;
+            TAB_NAME = $"Pleiades {assemblyVersion?.Major}.{assemblyVersion?.Minor}";
             GBXmlUtils.UnitUtils = new UnitUtilsWrapper();
 		}
 

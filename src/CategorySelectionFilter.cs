@@ -19,8 +19,7 @@ namespace Brameria
         private static bool IsElementDesiredType(Element element)
         {
             Type elementType = element.GetType();
-            bool result = elementType == typeof(T);
-            return result;
+            return elementType == typeof(T);
         }
     }
 }

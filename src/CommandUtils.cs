@@ -21,9 +21,9 @@ namespace Brameria
             {
                 return Result.Cancelled;
             }
-            catch (UserErrorException ex2)
+            catch (UserErrorException userError)
             {
-                TaskDialogMessenger.Instance.ShowUserException(ex2);
+                TaskDialogMessenger.Instance.ShowUserException(userError);
                 return Result.Failed;
             }
             catch (Exception ex) when (!System.Diagnostics.Debugger.IsAttached)

@@ -11,7 +11,7 @@ namespace Brameria
 {
     internal static class DocumentExtensions
     {
-        public static IEnumerable<IPlanCircuitWrapper> GetPlantCircuitsWithoutRoom(this IDocumentWrapper document)
+        public static IEnumerable<IPlanCircuitWrapper> GetPlanCircuitsWithoutRoom(this IDocumentWrapper document)
         {
             if (document == null)
             {
@@ -204,7 +204,7 @@ namespace Brameria
                 });
         }
 
-        public static IBasePointWrapper? GetBasePoint(this IDocumentWrapper document, BuiltInCategory category) // PIPELINE-37c
+        public static IBasePointWrapper? GetBasePoint(this IDocumentWrapper document, BuiltInCategory category)
         {
             if (document == null)
             {

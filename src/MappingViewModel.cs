@@ -334,11 +334,11 @@ public class MappingViewModel : CheckBoxItemViewModel
                     thicknesses = new float[count];
                     for (int i = 0; i < count; i++)
                     {
-                        var thicknessMeter = UnitUtils.ConvertToInternalUnits(
+                        var thicknessInInternalUnits = UnitUtils.ConvertToInternalUnits(
                             Marshal.PtrToStructure<double>(thicknessesPtr + i * sizeof(double)),
                             UnitTypeId.Centimeters);
 
-                        thicknesses[i] = (float)thicknessMeter;
+                        thicknesses[i] = (float)thicknessInInternalUnits;
                     }
                     PleiadesLayerThickness = thicknesses;
                 }

@@ -40,7 +40,7 @@ namespace Brameria.Wpf
 
             var transformFromDevice = compositionTarget.TransformFromDevice;
 
-            var pTopRight =
+            var parentSize =
                 transformFromDevice.Transform(new Point(parentRectangle.Right - parentRectangle.Left,
                     parentRectangle.Bottom - parentRectangle.Top));
             var pTopLeft = transformFromDevice.Transform(new Point(parentRectangle.Left, parentRectangle.Top));
@@ -49,8 +49,8 @@ namespace Brameria.Wpf
             NativeMethods.SetWindowLong(helper.Handle, GWL_STYLE, styleBeforeShow & ~WS_MINIMIZEBOX);
 
             window.WindowStartupLocation = WindowStartupLocation.Manual;
-            window.Left = pTopLeft.X + (pTopRight.X - window.Width) / 2;
-            window.Top = pTopLeft.Y + (pTopRight.Y - window.Height) / 2;
+            window.Left = pTopLeft.X + (parentSize.X - window.Width) / 2;
+            window.Top = pTopLeft.Y + (parentSize.Y - window.Height) / 2;
 
             window.SourceInitialized -= Win_SourceInitialized;
         }
