@@ -368,12 +368,12 @@ namespace Brameria.Wrappers.Revit
 
 		public IEnergyAnalysisDetailModelWrapper GetMainEnergyAnalysisDetailModel()
 		{
-			var energyModal = EnergyAnalysisDetailModel.GetMainEnergyAnalysisDetailModel(Document);
+			var energyModel = EnergyAnalysisDetailModel.GetMainEnergyAnalysisDetailModel(Document);
 
-			if (energyModal == null)
+			if (energyModel == null)
 				return null;
 
-			return new EnergyAnalysisDetailModelWrapper(energyModal);
+			return new EnergyAnalysisDetailModelWrapper(energyModel);
 		}
 
 		public ICurveLoopWrapper GetInstanceCutoutFromWall(IWallWrapper wall, IFamilyInstanceWrapper familyInstance,

@@ -22,9 +22,9 @@ namespace Brameria.Wrappers.Revit
             FailureHandlingOptions.SetFailuresPreprocessor(failuresPreprocessor);
         }
 
-        public void SetClearAfterRollback(bool flag)
+        public void SetClearAfterRollback(bool clearAfterRollback)
         {
-            FailureHandlingOptions.SetClearAfterRollback(flag);
+            FailureHandlingOptions.SetClearAfterRollback(clearAfterRollback);
         }
     }
 }

@@ -5,6 +5,6 @@ namespace Brameria.Wrappers.Revit
     public interface IFailureHandlingOptionsWrapper
     {
         void SetFailuresPreprocessor(IFailuresPreprocessor failuresPreprocessor);
-        void SetClearAfterRollback(bool flag);
+        void SetClearAfterRollback(bool clearAfterRollback);
     }
 }

@@ -5,7 +5,7 @@ namespace Brameria.Wrappers.Revit
     public interface IProjectLocationWrapper : IElementWrapper
     {
         void SetProjectPosition(XYZ point, ProjectPosition position);
-        ProjectPosition GetProjectPosition(XYZ xyz);
+        ProjectPosition GetProjectPosition(XYZ point);
         ISiteLocationWrapper GetSiteLocation();
     }
 }

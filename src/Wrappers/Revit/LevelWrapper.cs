@@ -16,9 +16,9 @@ internal class LevelWrapper : ElementWrapper, ILevelWrapper {
     }
 
     public override string ToString() {
-        var elevationm = Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(Elevation, Autodesk.Revit.DB.UnitTypeId.Meters);
-        var pelevationm = Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(ProjectElevation, Autodesk.Revit.DB.UnitTypeId.Meters);
+        var elevationInMeters = Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(Elevation, Autodesk.Revit.DB.UnitTypeId.Meters);
+        var projectElevationInMeters = Autodesk.Revit.DB.UnitUtils.ConvertFromInternalUnits(ProjectElevation, Autodesk.Revit.DB.UnitTypeId.Meters);
 
-        return $"{Name}, {Id}, elevation: {elevationm} m, project elevation: {pelevationm} m";
+        return $"{Name}, {Id}, elevation: {elevationInMeters} m, project elevation: {projectElevationInMeters} m";
     }
 }

@@ -21,12 +21,12 @@ public class ProjectLocationWrapper : ElementWrapper, IProjectLocationWrapper {
         ProjectLocation.SetProjectPosition(point, position);
     }
 
-    public ProjectPosition GetProjectPosition(XYZ xyz) {
-        if (xyz == null) {
-            throw new ArgumentNullException(nameof(xyz));
+    public ProjectPosition GetProjectPosition(XYZ point) {
+        if (point == null) {
+            throw new ArgumentNullException(nameof(point));
         }
 
-        return ProjectLocation.GetProjectPosition(xyz);
+        return ProjectLocation.GetProjectPosition(point);
     }
 
     public ISiteLocationWrapper GetSiteLocation() {

@@ -24,13 +24,13 @@ public class SpatialElementWrapper : ElementWrapper, ISpatialElementWrapper
     public List<List<IBoundarySegmentWrapper>> GetBoundarySegments(SpatialElementBoundaryOptions options)
     {
         if (null == options) throw new ArgumentNullException(nameof(options));
-        var boundries = new List<List<IBoundarySegmentWrapper>>();
+        var boundaries = new List<List<IBoundarySegmentWrapper>>();
         foreach (var loop in SpatialElement.GetBoundarySegments(options))
         {
-            var boundarySegment = new List<IBoundarySegmentWrapper>();
-            boundarySegment.AddRange(loop.Select(s => new BoundarySegmentWrapper(s)));
-            boundries.Add(boundarySegment);
+            var loopSegments = new List<IBoundarySegmentWrapper>();
+            loopSegments.AddRange(loop.Select(s => new BoundarySegmentWrapper(s)));
+            boundaries.Add(loopSegments);
         }
-        return boundries;
+        return boundaries;
     }
 }
